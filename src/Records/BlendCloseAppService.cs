@@ -1,0 +1,11 @@
+namespace Zalvotia.Ics.Blend.Records;
+
+public interface IBlendCloseAppService
+{
+    Task<BlendCloseDto> CreateAsync(CreateUpdateBlendCloseDto input);
+    Task<List<BlendCloseDto>> GetAllListAsync(Guid recordId);
+    Task<BlendCloseDto> UpdateAsync(Guid id, CreateUpdateBlendCloseDto input);
+    Task DeleteAsync(Guid id);
+    Task<BlendCloseDto> GetAsync(Guid id);
+    Task<PagedResultDto<BlendCloseDto>> GetListAsync(PagedAndSortedResultRequestDto input);
+}
