@@ -9,3 +9,11 @@ public interface IBlendCloseAppService
     Task<BlendCloseDto> GetAsync(Guid id);
     Task<PagedResultDto<BlendCloseDto>> GetListAsync(PagedAndSortedResultRequestDto input);
 }
+
+public class BlendCloseAppService(BlendDbContext dbContext)
+    : BlendCrudAppService<BlendClose, BlendCloseDto, CreateUpdateBlendCloseDto, CreateUpdateBlendCloseDto, PagedAndSortedResultRequestDto>(dbContext),
+      IBlendCloseAppService
+{
+    public Task<List<BlendCloseDto>> GetAllListAsync(Guid recordId)
+        => DbContext.Closes.Where(c => c.RecordId == recordId).OrderBy(c => c.CloseTime).ProjectToType<BlendCloseDto>().ToListAsync();
+}

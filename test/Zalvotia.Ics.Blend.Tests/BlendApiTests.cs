@@ -8,6 +8,7 @@ using Zalvotia.Ics.Blend.Clients;
 using Zalvotia.Ics.Blend.Clients.Dtos;
 using Zalvotia.Ics.Blend.Plans.Dtos;
 using Zalvotia.Ics.Blend.Records;
+using Zalvotia.Ics.Blend.Records.Dtos;
 
 namespace Zalvotia.Ics.Blend.Tests;
 
@@ -77,5 +78,15 @@ public class BlendApiTests : WebApplicationFactory<Program>
         Assert.Equal(1, (await GetAsync<PagedResultDto<BlendMonthPlanDto>>($"plans/month-plan?Year={MonthStart.Year - 2}")).TotalCount);
         var report = await GetAsync<ListResultDto<BlendMonthPlanReportDto>>("plans/month-plan/report-list");
         Assert.Equal([0, 3, 20.5], report.Items.Select(r => r.ActualAmount));
+    }
+
+    [Fact]
+    public async Task Record_details_and_closures_list_by_record()
+    {
+        InsertPlantRows();
+        Assert.Equal(2, (await GetAsync<List<BlendDetailDto>>($"records/detail/list/{_record}")).Count);
+        var noon = await PostAsync<BlendCloseDto>("records/close", new CreateUpdateBlendCloseDto(_record, MonthStart.AddHours(12), null));
+        var ten = await PostAsync<BlendCloseDto>("records/close", noon with { CloseTime = MonthStart.AddHours(10) });
+        Assert.Equal([ten.Id, noon.Id], (await GetAsync<List<BlendCloseDto>>($"records/close/list/{_record}")).Select(c => c.Id));
     }
 }
