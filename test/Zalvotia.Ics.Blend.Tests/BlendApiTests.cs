@@ -81,12 +81,21 @@ public class BlendApiTests : WebApplicationFactory<Program>
     }
 
     [Fact]
-    public async Task Record_details_and_closures_list_by_record()
+    public async Task Records_details_and_closures_list_close_report_and_reset_the_alarm()
     {
         InsertPlantRows();
         Assert.Equal(2, (await GetAsync<List<BlendDetailDto>>($"records/detail/list/{_record}")).Count);
         var noon = await PostAsync<BlendCloseDto>("records/close", new CreateUpdateBlendCloseDto(_record, MonthStart.AddHours(12), null));
         var ten = await PostAsync<BlendCloseDto>("records/close", noon with { CloseTime = MonthStart.AddHours(10) });
         Assert.Equal([ten.Id, noon.Id], (await GetAsync<List<BlendCloseDto>>($"records/close/list/{_record}")).Select(c => c.Id));
+        Assert.Equal(2, (await GetAsync<PagedResultDto<BlendRecordDto>>($"records/record?ClientId={_mixer}")).TotalCount);
+        Assert.True((await PostAsync<BlendRecordDto>($"records/record/close/{_record}", new { remark = "done" })).IsClosed);
+        Assert.Contains("done", (await GetAsync<List<BlendCloseDto>>($"records/close/list/{_record}")).Select(c => c.Remark));
+        Assert.Contains(new(_dosing, "Dosing B", 2), await GetAsync<List<BlendCountReportDto>>("records/record/count-report"));
+        var days = await GetAsync<ListResultDto<BlendProdMeteReportDto>>("records/record/prod-mete-report");
+        Assert.Equal([new(MonthStart, 14.5), new(MonthStart.AddDays(1), 6)], days.Items);
+        var text = await (await Client.PostAsync($"records/record/reset-alarm-state/{_dosing}", null)).Content.ReadAsStringAsync();
+        Assert.Contains("Dosing B", text);
+        Assert.False((await GetAsync<BlendClient>($"clients/client/{_dosing}")).AlarmState);
     }
 }
