@@ -2,4 +2,4 @@
 namespace Volo.Abp.Domain.Entities;
 
 public class EntityNotFoundException(Type entityType, object id = null)
-    : AbpException($"{entityType.Name} {id} was not found.");
+    : AbpException($"{entityType.Name} {id}".TrimEnd() + " was not found.");
