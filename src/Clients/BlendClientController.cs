@@ -39,7 +39,7 @@ public class BlendClientController : BlendController, IBlendClientAppService
     [Route("")]
     public virtual Task<BlendClientDto> CreateAsync(CreateUpdateBlendClientDto input)
 	{
-		return ((IBlendClientAppService)_service).CreateAsync(input);
+		return _service.CreateAsync(input);
 	}
 
     /// <summary>
@@ -49,27 +49,27 @@ public class BlendClientController : BlendController, IBlendClientAppService
     [Route("{id}")]
     public virtual Task<BlendClientDto> UpdateAsync(Guid id, CreateUpdateBlendClientDto input)
 	{
-		return ((IBlendClientAppService)_service).UpdateAsync(id, input);
+		return _service.UpdateAsync(id, input);
 	}
 
     [HttpDelete]
     [Route("{id}")]
     public virtual Task DeleteAsync(Guid id)
 	{
-		return ((IBlendClientAppService)_service).DeleteAsync(id);
+		return _service.DeleteAsync(id);
 	}
 
     [HttpGet]
     [Route("{id}")]
     public virtual Task<BlendClientDto> GetAsync(Guid id)
 	{
-		return ((IBlendClientAppService)_service).GetAsync(id);
+		return _service.GetAsync(id);
 	}
 
     [HttpGet]
     [Route("")]
     public virtual Task<PagedResultDto<BlendClientDto>> GetListAsync(PagedAndSortedResultRequestDto input)
 	{
-		return ((IBlendClientAppService)_service).GetListAsync(input);
+		return _service.GetListAsync(input);
 	}
 }

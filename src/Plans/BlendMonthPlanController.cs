@@ -30,28 +30,28 @@ public class BlendMonthPlanController : BlendController, IBlendMonthPlanAppServi
 	[Route("")]
 	public virtual Task<BlendMonthPlanDto> CreateAsync(CreateBlendMonthPlanDto input)
 	{
-		return ((IBlendMonthPlanAppService)_service).CreateAsync(input);
+		return _service.CreateAsync(input);
 	}
 
     [HttpPut]
     [Route("{id}")]
     public virtual Task<BlendMonthPlanDto> UpdateAsync(Guid id, UpdateBlendMonthPlanDto input)
 	{
-		return ((IBlendMonthPlanAppService)_service).UpdateAsync(id, input);
+		return _service.UpdateAsync(id, input);
 	}
 
     [HttpDelete]
     [Route("{id}")]
     public virtual Task DeleteAsync(Guid id)
 	{
-		return ((IBlendMonthPlanAppService)_service).DeleteAsync(id);
+		return _service.DeleteAsync(id);
 	}
 
     [HttpGet]
     [Route("{id}")]
     public virtual Task<BlendMonthPlanDto> GetAsync(Guid id)
 	{
-		return ((IBlendMonthPlanAppService)_service).GetAsync(id);
+		return _service.GetAsync(id);
 	}
 
     /// <summary>
@@ -62,7 +62,7 @@ public class BlendMonthPlanController : BlendController, IBlendMonthPlanAppServi
     [Route("")]
     public virtual Task<PagedResultDto<BlendMonthPlanDto>> GetListAsync(BlendMonthPlanGetListInput input)
 	{
-		return ((IBlendMonthPlanAppService)_service).GetListAsync(input);
+		return _service.GetListAsync(input);
 	}
 
     /// <summary>

@@ -31,7 +31,7 @@ public class BlendCloseController : BlendController, IBlendCloseAppService
 	[Route("")]
 	public virtual Task<BlendCloseDto> CreateAsync(CreateUpdateBlendCloseDto input)
 	{
-		return ((IBlendCloseAppService)_service).CreateAsync(input);
+		return _service.CreateAsync(input);
 	}
 
     /// <summary>
@@ -52,21 +52,21 @@ public class BlendCloseController : BlendController, IBlendCloseAppService
     [Route("{id}")]
     public virtual Task<BlendCloseDto> UpdateAsync(Guid id, CreateUpdateBlendCloseDto input)
 	{
-		return ((IBlendCloseAppService)_service).UpdateAsync(id, input);
+		return _service.UpdateAsync(id, input);
 	}
 
     [HttpDelete]
     [Route("{id}")]
     public virtual Task DeleteAsync(Guid id)
 	{
-		return ((IBlendCloseAppService)_service).DeleteAsync(id);
+		return _service.DeleteAsync(id);
 	}
 
     [HttpGet]
     [Route("{id}")]
     public virtual Task<BlendCloseDto> GetAsync(Guid id)
 	{
-		return ((IBlendCloseAppService)_service).GetAsync(id);
+		return _service.GetAsync(id);
 	}
 
     /// <summary>
@@ -76,6 +76,6 @@ public class BlendCloseController : BlendController, IBlendCloseAppService
     [Route("")]
     public virtual Task<PagedResultDto<BlendCloseDto>> GetListAsync(PagedAndSortedResultRequestDto input)
 	{
-		return ((IBlendCloseAppService)_service).GetListAsync(input);
+		return _service.GetListAsync(input);
 	}
 }

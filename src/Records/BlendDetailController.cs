@@ -40,13 +40,13 @@ public class BlendDetailController : BlendController, IBlendDetailAppService
     [Route("{id}")]
     public virtual Task<BlendDetailDto> GetAsync(Guid id)
 	{
-		return ((IBlendDetailAppService)_service).GetAsync(id);
+		return _service.GetAsync(id);
 	}
 
     [HttpGet]
     [Route("")]
     public virtual Task<PagedResultDto<BlendDetailDto>> GetListAsync(PagedAndSortedResultRequestDto input)
 	{
-		return ((IBlendDetailAppService)_service).GetListAsync(input);
+		return _service.GetListAsync(input);
 	}
 }

@@ -33,21 +33,21 @@ public class BlendRecordController : BlendController, IBlendRecordAppService
 	[Route("close/{id}")]
 	public virtual Task<BlendRecordDto> CloseAsync(Guid id, CloseBlendRecordDto input)
 	{
-		return ((IBlendRecordAppService)_service).CloseAsync(id, input);
+		return _service.CloseAsync(id, input);
 	}
 
     [HttpGet]
     [Route("{id}")]
     public virtual Task<BlendRecordDto> GetAsync(Guid id)
 	{
-		return ((IBlendRecordAppService)_service).GetAsync(id);
+		return _service.GetAsync(id);
 	}
 
     [HttpGet]
     [Route("")]
     public virtual Task<PagedResultDto<BlendRecordDto>> GetListAsync(BlendRecordPagedAndSortedResultRequestDto input)
 	{
-		return ((IBlendRecordAppService)_service).GetListAsync(input);
+		return _service.GetListAsync(input);
 	}
 
     /// <summary>
